@@ -94,8 +94,8 @@ namespace futbolingles
         public static int WebViewWidth = 320;
         public static int ScreenHeight { get; set; }
         public static int ScreenWidth { get; set; }
-        public static int AddCounter = 1;
-        public static int PagesLoadedTillShowAdd = 2;
+        public static int AdCounter = 1;
+        public static int PagesLoadedTillShowAd = 2;
         public static bool ShowAds = true;
 
         public static string BannerAndroidId = "<admob-banner-android-id>";

@@ -126,7 +126,7 @@ namespace futbolingles.Tests
             Start();
             var interstitial = new RecordingInterstitial { Shows = shows };
             App.adInterstitial = interstitial;
-            App.AddCounter = 1;
+            App.AdCounter = 1;
             for (interstitial.Appearance = 1; interstitial.Appearance <= 6; interstitial.Appearance++)
             {
                 new CountryPage().SendAppearing();

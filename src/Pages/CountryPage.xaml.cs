@@ -36,9 +36,9 @@ string spain ="https://www.fctables.com/worldcupqualificationeu/iframe/?type=tab
             base.OnAppearing();
             // Each visit below the threshold only counts up; with a threshold of 3, visits one to
             // three increment the counter and the fourth visit attempts the ad.
-            if ((App.AddCounter ) < App.PagesLoadedTillShowAdd)
+            if (App.AdCounter < App.PagesLoadedTillShowAd)
             {
-                App.AddCounter++;
+                App.AdCounter++;
                 return;
             }
 
@@ -46,7 +46,7 @@ string spain ="https://www.fctables.com/worldcupqualificationeu/iframe/?type=tab
             // ready the next visit tries again instead of waiting another full cycle.
             if (App.adInterstitial.ShowAd())
             {
-                App.AddCounter = 0;
+                App.AdCounter = 0;
             }
         }
     }

@@ -69,7 +69,7 @@ namespace futbolingles
                            // Blocks until the response arrives, so ShowAds is settled before the
                            // main page is built; a failed request surfaces here and is caught
                            // below.
-                           var response = client.GetStringAsync(ShowAdsUrl).ContinueWith((i) => i.Result).Result;
+                           var response = client.GetStringAsync(ShowAdsUrl).Result;
                            // Only the exact body "false" turns ads off; any other text, such as
                            // "False" or "false" with a trailing newline, turns them on.
                            if (response.Equals("false"))
